@@ -1,5 +1,5 @@
-// The start, in the engine's place: builds the scenes "Mine" and "Victory", runs a frame for each
-// typed command and prints what a player sees and hears.
+// The start, in the engine's place: builds the scenes, runs a frame for each typed command and
+// prints what a player sees and hears.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 
 public static class Play
 {
-    public static T Get<T>(string name) where T : Component => GameObject.Find(name)?.GetComponent<T>();
+    public static T Get<T>(string name) where T : Component => GameObject.scene.Find(g => g.name == name)?.GetComponent<T>();
 
     public static void Mine()
     {
@@ -25,8 +25,8 @@ public static class Play
         };
         var gem = new GameObject("gem", new Rigidbody());
         GameObject.scene.Remove(gem);
-        var shooting = new Shooting { singleGem = gem, shootSpeed = 10, mThrow = new AudioClip { name = "throw" } };
-        new GameObject("player", new Controller(), new AudioSource(), new Collider(), weapons, shooting) { tag = "Player" };
+        new GameObject("player", new Controller(), new AudioSource(), new Collider(), weapons,
+            new Shooting { singleGem = gem, shootSpeed = 10, mThrow = new AudioClip { name = "throw" } }) { tag = "Player" };
         new GameObject("exit", new Victory { gm = gm });
     }
 
@@ -79,7 +79,7 @@ public static class Play
             var drill = Get<MeshRenderer>("drill1");
             var thrown = GameObject.scene.SelectMany(g => g.components.OfType<Rigidbody>());
             Console.WriteLine($"{Time.time:0.0}s [{heard}] " + (shop != null ? $"{shop.gemText.text}, {shop.gemPriceText.text}, {shop.moneyText.text}"
-                : $"gems {gm.gems}, weapon {gm.weaponNumber}, drills {drill.enabled}, held gem {Get<MeshRenderer>("held gem").enabled}, "
+                : $"gems {gm.gems}, weapon {gm.weaponNumber}, drills shown {drill.enabled}, held gem shown {Get<MeshRenderer>("held gem").enabled}, "
                     + $"drill {drill.transform.eulerAngles.z % 360:0}° {drill.material.name}, thrown {thrown.Count()} {thrown.LastOrDefault()?.velocity}"));
         }
     }

@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine, which can't run here: only what is called, with no
+// A plain stand-in for the Unity engine, which can't run here: only what is called, and no
 // rendering, sound or physics. Engine.Frame is the player loop.
 using System;
 using System.Collections.Generic;
@@ -31,7 +31,6 @@ public class GameObject : Object
     }
 
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-    public static GameObject Find(string name) => scene.Find(g => g.name == name);
     public static GameObject FindGameObjectWithTag(string tag) => scene.Find(g => g.tag == tag);
 }
 

@@ -1,4 +1,4 @@
-// A test a job: the example's scene, run a typed command at a time as the example runs it.
+// A test a job, on the example's scene, run a typed command at a time.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -35,7 +35,7 @@ public class JobTests
     }
 
     [Fact]
-    public void OverheatStopsTheDrillForOverheatedTime()
+    public void OverheatStopsTheSpinningDrillForOverheatedTime()
     {
         LoadGame();
         var overheat = Get<Overheat>("drill1");
@@ -46,6 +46,9 @@ public class JobTests
         Assert.Contains(overheat.overHeatSFX, drill.drillSound.played);
         Run("wait " + overheat.overheatedTime);
         Assert.Equal((overheat.normalMaterial, true), (renderer.material, drill.enabled));
+        var angle = drill.transform.eulerAngles.z;
+        Run("");
+        Assert.NotEqual(angle, drill.transform.eulerAngles.z);
     }
 
     [Fact]
