@@ -41,12 +41,11 @@ public class VictorySceneManager : MonoBehaviour
     
 
     /// <summary>
-    /// Replaces rather than adds to reward, so a second press after gems reach zero sets reward to
-    /// 0.
+    /// Adds the gems' worth to reward, so a second press keeps the money earned.
     /// </summary>
     public void ExchangeGemToMoney()
     {
-        reward = gems * gemPrice;
+        reward += gems * gemPrice;
         gems = 0;
         _audio.PlayOneShot(cashRegister);
     }

@@ -1,4 +1,4 @@
-// A test a job, on the example's scene, run a typed command at a time.
+// A test a job, by typed commands on the example's scenes.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -58,6 +58,7 @@ public class JobTests
         Engine.Send(Get<Victory>("exit"), "OnTriggerStay", Get<Collider>("drill1"));
         Assert.NotNull(Get<Victory>("exit"));
         Run("exit");
+        Run("exchange");
         Run("exchange");
         var shop = Get<VictorySceneManager>("shop");
         var price = int.Parse(shop.gemPriceText.text.Split('$', ' ')[2]);
