@@ -35,7 +35,7 @@ public class Shooting : MonoBehaviour
     {
         // Spawns one unit ahead of this transform, shifted by the offsets in world axes, not local
         // ones.
-        GameObject g = Instantiate(prefab, transform.position + transform.forward + new Vector3(-xoffset, -yoffset, 0), transform.rotation) as GameObject;
+        GameObject g = Instantiate(prefab, transform.position + transform.forward + new Vector3(-xoffset, -yoffset, 0), transform.rotation);
         // VelocityChange ignores the gem's mass, so shootSpeed is the launch speed directly.
         g.GetComponent<Rigidbody>().AddForce(transform.forward * shootSpeed, ForceMode.VelocityChange);
     }
